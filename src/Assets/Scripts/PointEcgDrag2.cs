@@ -85,6 +85,7 @@ public class PointEcgDrag2 : MonoBehaviour {
 	{
 		screen.SetActive(false);
 		GameManager.Instance.point=0;
+		GameManager.Instance.Tube = true;
 		StarParticles.SetActive(true);
 		Point.SetActive(false);
 		gameObject.SetActive(false);

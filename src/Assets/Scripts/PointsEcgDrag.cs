@@ -84,6 +84,7 @@ public class PointsEcgDrag : MonoBehaviour {
 	{
 		screeen.SetActive(false);
 		GameManager.Instance.point=0;
+		GameManager.Instance.Tube = true;
 		StarParticles.SetActive(true);
 		Point2.SetActive(false);
 		gameObject.SetActive(false);

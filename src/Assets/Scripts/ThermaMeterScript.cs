@@ -63,6 +63,7 @@ public class ThermaMeterScript : MonoBehaviour
         StarParticles.SetActive(true);
         gameObject.SetActive(false);
         ThermoBar.SetActive(false);
+        GameManager.Instance.Stetho = true;
         Stetho.SetActive(true);
         StethoScreen.SetActive(true);
         iTween.MoveTo(Stetho, iTween.Hash( "x", 0.89f, "time", 0.7f, "easetype", iTween.EaseType.linear));

@@ -94,6 +94,7 @@ public class StethoScript : MonoBehaviour
         iTween.MoveTo(StethoMachine, iTween.Hash("x", 5f, "time", .8f, "easetype", iTween.EaseType.linear));
         iTween.MoveTo(gameObject, iTween.Hash("x", -5f, "time", .8f, "easetype", iTween.EaseType.linear));
         Invoke("onDone", 1f);
+        GameManager.Instance.Mask = true;
         iTween.MoveTo(BPMachine, iTween.Hash("x", 0f, "time", .8f, "easetype", iTween.EaseType.linear));
     }
 
