@@ -5,12 +5,6 @@ using Xunit;
 /// <summary>A1-A15, A17: menus, selections and story scenes.</summary>
 public class MenuTests : Play
 {
-	static GameObject Off(GameObject o)
-	{
-		o.SetActive(false);
-		return o;
-	}
-
 	static GameObject Shut(GameObject o, int n, int m = 0)
 	{
 		Kids(o, n, m);
@@ -18,8 +12,6 @@ public class MenuTests : Play
 			Off(o.transform.GetChild(i).gameObject);
 		return o;
 	}
-
-	static GameObject Kid(GameObject o, int i) { return o.transform.GetChild(i).gameObject; }
 
 	static bool On(GameObject o, int i = -1) { return (i < 0 ? o : Kid(o, i)).activeSelf; }
 
@@ -38,9 +30,7 @@ public class MenuTests : Play
 	static MainMenu Menu()
 	{
 		MainMenu m = Script<MainMenu>();
-		Off(m.ExitMenu);
-		Off(m.Loading);
-		Off(m.SoundOffButton);
+		Off(m.ExitMenu, m.Loading, m.SoundOffButton);
 		Host.Frame();
 		return m;
 	}
@@ -80,9 +70,7 @@ public class MenuTests : Play
 	public void MommySelectionTicksTheLastPick()
 	{
 		MommySelection s = Script<MommySelection>();
-		Off(s.NextButton);
-		Off(s.Tick1);
-		Off(s.Tick2);
+		Off(s.NextButton, s.Tick1, s.Tick2);
 		Host.Frame();
 		s.Mommy2();
 		s.Mommy1();
@@ -204,8 +192,7 @@ public class MenuTests : Play
 	{
 		Emergency s = Script<Emergency>();
 		Kids(s.WeightClock, 1);
-		Off(s.OPTText);
-		Off(s.NextButton);
+		Off(s.OPTText, s.NextButton);
 		Host.Run(4.5f);
 		Assert.True(On(s.WeightClock) && !On(s.NextButton));
 		Host.Run(1f);
@@ -237,9 +224,7 @@ public class MenuTests : Play
 		s.isCleaning1 = true;
 		s.GetComponent<AudioSource>().enabled = false;
 		Kids(s.Cucumber, 2);
-		Off(s.Loading);
-		Off(s.Machine);
-		Off(s.Baloons);
+		Off(s.Loading, s.Machine, s.Baloons);
 		s.Eyes.GetComponent<Animator>().enabled = false;
 		GameObject button = Go("button");
 		Host.Run(2.9f);
@@ -266,8 +251,7 @@ public class MenuTests : Play
 		Kids(p.Girl, 2);
 		p.Boy.transform.position = new Vector3(6f, 1f, 0f);
 		p.Girl.transform.position = new Vector3(-6f, 1f, 0f);
-		Off(p.Conversation);
-		Off(p.Loading);
+		Off(p.Conversation, p.Loading);
 		Host.Run(3.9f);
 		Assert.Equal(new Vector3(), p.Boy.transform.position);
 		Assert.Equal(new Vector3(), p.Girl.transform.position);
@@ -279,8 +263,7 @@ public class MenuTests : Play
 		Assert.Equal(2.44f, X(p.Next));
 		p.onNextClick();
 		MarriageScript m = Script<MarriageScript>();
-		Off(m.Conversation);
-		Off(m.Loading);
+		Off(m.Conversation, m.Loading);
 		m.MaleRing.transform.localScale = new Vector3();
 		Host.Run(11.9f);
 		Assert.Equal(new Vector3(1.97f, -1.02f, 0f), m.Boy.transform.position);
@@ -356,9 +339,8 @@ public class MenuTests : Play
 		Game.Character = 1;
 		BabySceneScript s = Script<BabySceneScript>();
 		Shut(s.BabySuit, 10);
-		Off(s.Bandage).transform.position = new Vector3(-8f, 0f, 0f);
-		foreach (GameObject o in new[] { s.StarParticles, s.PanelNip, s.next, s.NextAfterNip })
-			Off(o);
+		s.Bandage.transform.position = new Vector3(-8f, 0f, 0f);
+		Off(s.Bandage, s.StarParticles, s.PanelNip, s.next, s.NextAfterNip);
 		Host.Frame();
 		Assert.True(On(s.Baby2) && !On(s.Baby1));
 		return s;

@@ -37,6 +37,16 @@ public abstract class Play
 		return o;
 	}
 
+	/// <summary>Child i of an object.</summary>
+	protected static GameObject Kid(GameObject o, int i = 0) { return o.transform.GetChild(i).gameObject; }
+
+	/// <summary>Hides objects, as a scene holds them at its start.</summary>
+	protected static void Off(params GameObject[] all)
+	{
+		foreach (GameObject o in all)
+			o.SetActive(false);
+	}
+
 	/// <summary>The script on a new object at (x, y); every public GameObject field it leaves empty gets an object named after it.</summary>
 	protected static T Script<T>(float x = 0f, float y = 0f) where T : MonoBehaviour
 	{

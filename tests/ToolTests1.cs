@@ -4,15 +4,7 @@ using Xunit;
 /// <summary>B1–B11: the tools of the anamnesis, physical exam and before-surgery scenes.</summary>
 public class ToolTests1 : Play
 {
-	static GameObject Kid(GameObject o, int i = 0) { return o.transform.GetChild(i).gameObject; }
-
 	static void At(GameObject o, float x, float y = 0f) { o.transform.position = new Vector3(x, y, 0f); }
-
-	static void Off(params GameObject[] all)
-	{
-		foreach (GameObject o in all)
-			o.SetActive(false);
-	}
 
 	/// <summary>Starts the scene, drops the tool in a corner, away from every target: it goes back home.</summary>
 	static void Miss(GameObject tool)

@@ -30,15 +30,7 @@ public class ToolTests3 : Play
 		o.SetActive(on);
 	}
 
-	static void Off(params GameObject[] all)
-	{
-		foreach (GameObject o in all)
-			o.SetActive(false);
-	}
-
 	static void In(GameObject kid, MonoBehaviour tool) { kid.transform.parent = tool.transform; }
-
-	static GameObject Kid(GameObject o, int i) { return o.transform.GetChild(i).gameObject; }
 
 	[Fact]
 	public void ScissorCutsTwoHairsAndBringsEarCleaner()
