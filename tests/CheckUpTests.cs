@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,17 +7,6 @@ public class CheckUpTests : Play
 {
 	GameObject gel;
 	TissueCheckUpDrag tissue;
-
-	static T Join<T>(GameObject o, params object[] fields) where T : MonoBehaviour
-	{
-		T s = o.AddComponent<T>();
-		for (int i = 0; i < fields.Length; i += 2)
-			typeof(T).GetField((string)fields[i]).SetValue(s, fields[i + 1]);
-		foreach (FieldInfo f in typeof(T).GetFields())
-			if (f.FieldType == typeof(GameObject) && f.GetValue(s) == null)
-				f.SetValue(s, Go(f.Name));
-		return s;
-	}
 
 	CheckUpMain Scene()
 	{

@@ -47,10 +47,15 @@ public abstract class Play
 			o.SetActive(false);
 	}
 
-	/// <summary>The script on a new object at (x, y); every public GameObject field it leaves empty gets an object named after it.</summary>
-	protected static T Script<T>(float x = 0f, float y = 0f) where T : MonoBehaviour
+	/// <summary>The script on a new object at (x, y), joined as Join does.</summary>
+	protected static T Script<T>(float x = 0f, float y = 0f) where T : MonoBehaviour { return Join<T>(Go(typeof(T).Name, x, y)); }
+
+	/// <summary>The script added to an object, its fields set from name/value pairs; every public GameObject field left empty gets an object named after it.</summary>
+	protected static T Join<T>(GameObject o, params object[] fields) where T : MonoBehaviour
 	{
-		T s = Go(typeof(T).Name, x, y).AddComponent<T>();
+		T s = o.AddComponent<T>();
+		for (int i = 0; i < fields.Length; i += 2)
+			typeof(T).GetField((string)fields[i]).SetValue(s, fields[i + 1]);
 		foreach (FieldInfo f in typeof(T).GetFields())
 			if (f.FieldType == typeof(GameObject) && f.GetValue(s) == null)
 				f.SetValue(s, Go(f.Name));
