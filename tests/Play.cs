@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using Xunit;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -60,6 +61,19 @@ public abstract class Play
 			if (f.FieldType == typeof(GameObject) && f.GetValue(s) == null)
 				f.SetValue(s, Go(f.Name));
 		return s;
+	}
+
+	/// <summary>Starts the scene, drops the tool in a corner, away from every target: it goes back home.</summary>
+	protected static void Miss(GameObject tool)
+	{
+		Vector3 home = tool.transform.position;
+		Host.Frame();
+		Host.Press(tool);
+		Host.Move(new Vector3(5f, 4f, 0f));
+		Assert.Equal(5f, tool.transform.position.x, 3);
+		Host.Release();
+		Host.Run(0.4f);
+		Assert.Equal(home, tool.transform.position);
 	}
 
 	/// <summary>Drags an object to a point and lets go.</summary>

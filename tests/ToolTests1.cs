@@ -6,19 +6,6 @@ public class ToolTests1 : Play
 {
 	static void At(GameObject o, float x, float y = 0f) { o.transform.position = new Vector3(x, y, 0f); }
 
-	/// <summary>Starts the scene, drops the tool in a corner, away from every target: it goes back home.</summary>
-	static void Miss(GameObject tool)
-	{
-		Vector3 home = tool.transform.position;
-		Host.Frame();
-		Host.Press(tool);
-		Host.Move(new Vector3(5f, 4f, 0f));
-		Assert.Equal(5f, tool.transform.position.x);
-		Host.Release();
-		Host.Run(0.4f);
-		Assert.Equal(home, tool.transform.position);
-	}
-
 	[Fact]
 	public void MaskOnTheFaceMakesHerSadAndBringsTheOxygenMachine()
 	{

@@ -4,14 +4,6 @@ using Xunit;
 /// <summary>B12-B22: surgery, nail, electrode and face tools dragged onto the patient.</summary>
 public class ToolTests2 : Play
 {
-	static void Miss(MonoBehaviour tool, float x, float y)
-	{
-		Host.Frame();
-		Drag(tool.gameObject, -4f, 3f);
-		Host.Run(0.4f);
-		Assert.Equal(new Vector3(x, y, 0f), tool.transform.position);
-	}
-
 	static GameObject Spots(GameObject o)
 	{
 		for (int i = 0; i < 37; i++)
@@ -48,7 +40,7 @@ public class ToolTests2 : Play
 		DragSkinCutter s = Script<DragSkinCutter>(0f, -4.28f);
 		Kids(s.gameObject, 1);
 		s.Suction.transform.position = new Vector3(8f, 0f, 0f);
-		Miss(s, 0f, -4.28f);
+		Miss(s.gameObject);
 		Assert.Equal(8f, s.Suction.transform.position.x);
 		Drag(s.gameObject, 1.37f, -0.68f);
 		Host.Run(8.1f);
@@ -64,7 +56,7 @@ public class ToolTests2 : Play
 		DragSuctionGun s = Script<DragSuctionGun>(0f, -4.17f);
 		Kids(s.gameObject, 1);
 		s.Baloons.SetActive(false);
-		Miss(s, 0f, -4.17f);
+		Miss(s.gameObject);
 		Drag(s.gameObject, 0.2f, -0.96f);
 		Host.Run(8.4f);
 		Assert.Equal(0f, s.Water.transform.localScale.y);
@@ -86,7 +78,7 @@ public class ToolTests2 : Play
 		m.GirlRingPopUp.transform.localScale = new Vector3(0f, 0f, 0f);
 		m.RingOnHand.SetActive(false);
 		f.WeddingPopUp.SetActive(false);
-		Miss(m, 0f, -3.37f);
+		Miss(m.gameObject);
 		Assert.False(m.RingOnHand.activeSelf);
 		Drag(m.gameObject, 1f, 1f);
 		Host.Run(5.1f);
@@ -111,7 +103,7 @@ public class ToolTests2 : Play
 		s.Dirt.transform.position = new Vector3(1f, 1f, 0f);
 		s.NextTool.SetActive(false);
 		s.NextTool.GetComponent<BoxCollider>().enabled = false;
-		Miss(s, -1.31f, -4.03f);
+		Miss(s.gameObject);
 		Assert.Equal(1f, A(s.Dirt));
 		Hold(s, s.Dirt);
 		Assert.True(A(s.Dirt) <= 0f);
@@ -128,7 +120,7 @@ public class ToolTests2 : Play
 		for (int i = 0; i < 3; i++)
 			Go("h", i * 2f - 1f, 1f, s.Hairs);
 		s.NextTool.SetActive(false);
-		Miss(s, -2.44f, -4.19f);
+		Miss(s.gameObject);
 		Host.Press(s.gameObject);
 		foreach (Transform h in s.Hairs.transform.children)
 			Host.Move(h.position);
@@ -148,7 +140,7 @@ public class ToolTests2 : Play
 		foreach (Transform b in s.BanApply.transform.children)
 			b.localScale = new Vector3(1f, 0f, 1f);
 		s.Baloons.SetActive(false);
-		Miss(s, 0f, -4.09f);
+		Miss(s.gameObject);
 		Assert.Equal(0f, s.BanApply.transform.GetChild(0).localScale.y);
 		foreach (Vector3 p in new[] { new Vector3(0.97f, 2.37f), new Vector3(-0.86f, 1.11f), new Vector3(1.53f, 0.53f) })
 		{
@@ -175,7 +167,7 @@ public class ToolTests2 : Play
 		a.Background.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 		a.Xray.SetActive(false);
 		a.Machine.transform.position = new Vector3(8f, 0f, 0f);
-		Miss(a, -0.9f, -3.67f);
+		Miss(a.gameObject);
 		Drag(a.gameObject, -1.02f, 0.6f);
 		Host.Run(1f);
 		Assert.Equal(8f, a.Machine.transform.position.x);
@@ -202,7 +194,7 @@ public class ToolTests2 : Play
 			t.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
 		s.Shower.SetActive(false);
 		Kids(s.Pbar, 1);
-		Miss(s, -2.15f, -4.19f);
+		Miss(s.gameObject);
 		Over(s, s.SoapEffect);
 		foreach (Transform t in s.SoapEffect.transform.children)
 			Assert.True(A(t.gameObject) >= 1f);
@@ -221,7 +213,7 @@ public class ToolTests2 : Play
 		s.Towel.SetActive(false);
 		s.Baloons.SetActive(false);
 		Kids(s.Pbar, 1);
-		Miss(s, -0.98f, -4.28f);
+		Miss(s.gameObject);
 		Assert.True(s.SoapEffect.transform.GetChild(0).gameObject.activeSelf);
 		Over(s, s.SoapEffect);
 		Assert.True(s.SoapEffect.transform.children.TrueForAll(t => !t.gameObject.activeSelf));
@@ -244,7 +236,7 @@ public class ToolTests2 : Play
 		s.ShowerEffect.transform.position = new Vector3(1f, 1f, 0f);
 		s.PimpleRemover.SetActive(false);
 		s.PimpleRemover.GetComponent<BoxCollider>().enabled = false;
-		Miss(s, 0.03f, -4.35f);
+		Miss(s.gameObject);
 		Assert.Equal(1f, A(s.ShowerEffect));
 		Hold(s, s.ShowerEffect);
 		Assert.True(A(s.ShowerEffect) <= 0f);
@@ -260,7 +252,7 @@ public class ToolTests2 : Play
 		for (int i = 0; i < 5; i++)
 			Go("p", i * 2f - 4f, 0f, s.pimples);
 		s.Bowl.SetActive(false);
-		Miss(s, 0.14f, -4.01f);
+		Miss(s.gameObject);
 		foreach (Transform p in s.pimples.transform.children)
 		{
 			Drag(s.gameObject, p.position.x, p.position.y);

@@ -16,8 +16,6 @@ public class ToolTests3 : Play
 		Host.Run(1f);
 	}
 
-	static void Miss(GameObject o) { Hold(o, 4f, -1f, 0f); }
-
 	static void At(GameObject o, float x, float y)
 	{
 		Assert.Equal(x, o.transform.position.x);
@@ -41,7 +39,6 @@ public class ToolTests3 : Play
 		Put(s.EarCleaner, 8f, 0f);
 		Host.Frame();
 		Miss(s.gameObject);
-		At(s.gameObject, 0f, -4.28f);
 		Assert.True(Kid(s.Hairs, 0).activeSelf);
 		Hold(s.gameObject, 0f, 2f, 1.2f);
 		Assert.True(s.destroyed && !Kid(s.Hairs, 1).activeSelf);
@@ -59,7 +56,6 @@ public class ToolTests3 : Play
 		b.ShowerButton.GetComponent<ScaleTo>().enabled = false;
 		Host.Frame();
 		Miss(b.gameObject);
-		At(b.gameObject, 2.26f, -4.09f);
 		Assert.Equal(0f, b.FaceMask.GetComponent<tk2dSprite>().color.a);
 		Hold(b.gameObject, 0f, 2f, 2f);
 		Assert.True(b.Shower.activeSelf && b.ShowerButton.GetComponent<ScaleTo>().enabled && b.destroyed);
@@ -76,7 +72,6 @@ public class ToolTests3 : Play
 		Put(p.Scissor, 8f, 0f);
 		Host.Frame();
 		Miss(p.gameObject);
-		At(p.gameObject, 0f, -4.28f);
 		Assert.True(Kid(p.Hairs, 0).activeSelf);
 		for (int i = 0; i < 3; i++)
 		{
@@ -98,7 +93,6 @@ public class ToolTests3 : Play
 		Put(e.Soap, 8f, 0f);
 		Host.Frame();
 		Miss(e.gameObject);
-		At(e.gameObject, 0f, -3.9f);
 		Assert.True(Kid(e.Dirt, 0).activeSelf);
 		for (int i = 0; i < 2; i++)
 		{
@@ -144,7 +138,6 @@ public class ToolTests3 : Play
 			Put(o, 8f, 0f, false);
 		Host.Frame();
 		Miss(m.gameObject);
-		At(m.gameObject, -0.0028f, -6.7039f);
 		Assert.False(m.MaskDot.activeSelf || m.Cotton.activeSelf);
 		Drag(m.gameObject, 0f, 2f);
 		Host.Run(1f);
@@ -174,7 +167,6 @@ public class ToolTests3 : Play
 		Off(c.Pbar, c.SuitPanel, c.Baloons, c.pointer);
 		Host.Frame();
 		Miss(c.gameObject);
-		At(c.gameObject, 0f, -3.45f);
 		Assert.False(c.Pbar.activeSelf);
 		Hold(c.gameObject, 0f, 2f, 1.8f);
 		Assert.True(c.SuitPanel.activeSelf && c.Baloons.activeSelf && !c.gameObject.activeSelf);
@@ -201,7 +193,6 @@ public class ToolTests3 : Play
 		s[2].GetComponent<BoxCollider>().enabled = false;
 		Host.Frame();
 		Miss(s[0].gameObject);
-		At(s[0].gameObject, -1f, -4f);
 		Assert.Equal(0, Game.SizzerCount);
 		foreach (SizzerDrag d in s)
 		{
@@ -222,7 +213,6 @@ public class ToolTests3 : Play
 		Off(m.WoundPointer);
 		Host.Frame();
 		Miss(m.gameObject);
-		At(m.gameObject, 0.087f, -3.44f);
 		Assert.Null(Host.Loaded);
 		Drag(m.gameObject, 0f, 2f);
 		Host.Run(2.5f);
@@ -238,7 +228,6 @@ public class ToolTests3 : Play
 		Put(b.Cylinder, 8f, 0f, false);
 		Host.Frame();
 		Miss(b.gameObject);
-		At(b.gameObject, 0f, -3.63f);
 		Assert.False(b.BandagePointer.activeSelf || b.Cylinder.activeSelf);
 		Drag(b.gameObject, 0f, 2f);
 		Host.Run(1f);
@@ -255,7 +244,6 @@ public class ToolTests3 : Play
 		Off(w.nextButton, w.WeightText);
 		Host.Frame();
 		Miss(w.gameObject);
-		At(w.gameObject, -1.81f, -0.91f);
 		Assert.False(w.Weightpoint.activeSelf);
 		Drag(w.gameObject, 0f, 2f);
 		Host.Run(2.5f);
@@ -298,7 +286,6 @@ public class ToolTests3 : Play
 		Kids(n.WoundS, 3, 4);
 		Host.Frame();
 		Miss(n.gameObject);
-		At(n.gameObject, 0f, -4.35f);
 		Assert.False(n.NeedelPoint.activeSelf);
 		for (int i = 0; i < 9; i++)
 		{
