@@ -16,6 +16,16 @@ public class ToolTests3 : Play
 		Host.Run(1f);
 	}
 
+	/// <summary>Carries one item at a time from the spot at (0, 2) to the tray, n times.</summary>
+	static void Trips(GameObject tool, int n)
+	{
+		for (int i = 0; i < n; i++)
+		{
+			Hold(tool, 0f, 2f, 0f);
+			Hold(tool, -2.51f, -1f, 0.6f);
+		}
+	}
+
 	static void At(GameObject o, float x, float y)
 	{
 		Assert.Equal(x, o.transform.position.x);
@@ -37,7 +47,6 @@ public class ToolTests3 : Play
 		In(s.ScissorCollider, s);
 		Put(Kids(s.Hairs, 2), 0f, 2f);
 		Put(s.EarCleaner, 8f, 0f);
-		Host.Frame();
 		Miss(s.gameObject);
 		Assert.True(Kid(s.Hairs, 0).activeSelf);
 		Hold(s.gameObject, 0f, 2f, 1.2f);
@@ -54,7 +63,6 @@ public class ToolTests3 : Play
 		b.FaceMask.GetComponent<tk2dSprite>().color.a = 0f;
 		Off(b.Brush, b.Shower);
 		b.ShowerButton.GetComponent<ScaleTo>().enabled = false;
-		Host.Frame();
 		Miss(b.gameObject);
 		Assert.Equal(0f, b.FaceMask.GetComponent<tk2dSprite>().color.a);
 		Hold(b.gameObject, 0f, 2f, 2f);
@@ -70,14 +78,9 @@ public class ToolTests3 : Play
 		Put(Kids(p.Tray, 5), -5f, -1f);
 		Off(Kid(Kids(p.HairsOnTray, 5), 4), p.PickerAfterPick);
 		Put(p.Scissor, 8f, 0f);
-		Host.Frame();
 		Miss(p.gameObject);
 		Assert.True(Kid(p.Hairs, 0).activeSelf);
-		for (int i = 0; i < 3; i++)
-		{
-			Hold(p.gameObject, 0f, 2f, 0f);
-			Hold(p.gameObject, -2.51f, -1f, 0.6f);
-		}
+		Trips(p.gameObject, 3);
 		Assert.True(Kid(p.HairsOnTray, 4).activeSelf && p.destroyed);
 		At(p.Scissor, 0f, 0f);
 	}
@@ -91,14 +94,9 @@ public class ToolTests3 : Play
 		Put(Kids(e.Tray, 5), -5f, -1f);
 		Off(Kid(Kids(e.DirtOnTray, 2), 1), e.PinAfterPick, e.PinWithMud);
 		Put(e.Soap, 8f, 0f);
-		Host.Frame();
 		Miss(e.gameObject);
 		Assert.True(Kid(e.Dirt, 0).activeSelf);
-		for (int i = 0; i < 2; i++)
-		{
-			Hold(e.gameObject, 0f, 2f, 0f);
-			Hold(e.gameObject, -2.51f, -1f, 0.6f);
-		}
+		Trips(e.gameObject, 2);
 		Assert.True(Kid(e.DirtOnTray, 1).activeSelf && e.destroyed);
 		At(e.Soap, 0f, 0f);
 	}
@@ -136,7 +134,6 @@ public class ToolTests3 : Play
 		Put(m.MaskDot, 0f, 2f, false);
 		foreach (GameObject o in new[] { m.Cotton, m.detolBottel, m.Picker })
 			Put(o, 8f, 0f, false);
-		Host.Frame();
 		Miss(m.gameObject);
 		Assert.False(m.MaskDot.activeSelf || m.Cotton.activeSelf);
 		Drag(m.gameObject, 0f, 2f);
@@ -165,7 +162,6 @@ public class ToolTests3 : Play
 		Put(c.DustEffect, 0f, 2f);
 		Kid(Kids(c.Pbar, 1), 0).transform.localScale = new Vector3(1f, 0f, 1f);
 		Off(c.Pbar, c.SuitPanel, c.Baloons, c.pointer);
-		Host.Frame();
 		Miss(c.gameObject);
 		Assert.False(c.Pbar.activeSelf);
 		Hold(c.gameObject, 0f, 2f, 1.8f);
@@ -191,7 +187,6 @@ public class ToolTests3 : Play
 		Put(s[0].WoundMagnifier, 8f, 0f, false);
 		Off(s[0].CuttingEffect);
 		s[2].GetComponent<BoxCollider>().enabled = false;
-		Host.Frame();
 		Miss(s[0].gameObject);
 		Assert.Equal(0, Game.SizzerCount);
 		foreach (SizzerDrag d in s)
@@ -211,7 +206,6 @@ public class ToolTests3 : Play
 		CuttingEffectClick m = Script<CuttingEffectClick>(0.087f, -3.44f);
 		Put(m.OnClickEffect, 0f, 2f);
 		Off(m.WoundPointer);
-		Host.Frame();
 		Miss(m.gameObject);
 		Assert.Null(Host.Loaded);
 		Drag(m.gameObject, 0f, 2f);
@@ -226,7 +220,6 @@ public class ToolTests3 : Play
 		Bandage b = Script<Bandage>(0f, -3.63f);
 		Put(b.BandagePointer, 0f, 2f, false);
 		Put(b.Cylinder, 8f, 0f, false);
-		Host.Frame();
 		Miss(b.gameObject);
 		Assert.False(b.BandagePointer.activeSelf || b.Cylinder.activeSelf);
 		Drag(b.gameObject, 0f, 2f);
@@ -242,7 +235,6 @@ public class ToolTests3 : Play
 		Put(w.WeightMachine, 0f, 2f);
 		Kids(w.Weightpoint, 1).SetActive(false);
 		Off(w.nextButton, w.WeightText);
-		Host.Frame();
 		Miss(w.gameObject);
 		Assert.False(w.Weightpoint.activeSelf);
 		Drag(w.gameObject, 0f, 2f);
@@ -284,7 +276,6 @@ public class ToolTests3 : Play
 		Put(n.NeedelPoint, 0f, 2f, false);
 		Put(n.Bandage, 8f, 0f, false);
 		Kids(n.WoundS, 3, 4);
-		Host.Frame();
 		Miss(n.gameObject);
 		Assert.False(n.NeedelPoint.activeSelf);
 		for (int i = 0; i < 9; i++)
