@@ -39,6 +39,8 @@ public static class Host
 	public static string Loaded;
 	/// <summary>Whether the ad managers' interstitials show (never, unless a test says so).</summary>
 	public static bool AdsShow;
+	/// <summary>The placements of the interstitials shown.</summary>
+	public static readonly List<string> Interstitials = new List<string>();
 	/// <summary>Whether the ad manager's promotion ("custom more fun") is on screen.</summary>
 	public static bool MoreFunShown;
 
@@ -55,6 +57,7 @@ public static class Host
 		touching.Clear();
 		Urls.Clear();
 		Events.Clear();
+		Interstitials.Clear();
 		now = 0;
 		pressed = null;
 		QuitAsked = AdsShow = MoreFunShown = false;

@@ -1,6 +1,7 @@
 // Plain stand-ins for the outside services the scripts call: Firebase analytics and the ad manager
 // (RALNELOR, and DMAD, the same manager under another name). Events are recorded in Host.Events;
-// there is no ad network, so no interstitial shows unless a test sets Host.AdsShow.
+// there is no ad network, so no interstitial shows unless a test sets Host.AdsShow
+// (those shown are recorded in Host.Interstitials).
 using UnityEngine;
 
 namespace Firebase.Analytics
@@ -19,7 +20,12 @@ public class RALNELOR
 
 	public void LogEvent(string name) { Host.Events.Add(name); }
 
-	public bool ShowInterstitial(string placement) { return Host.AdsShow; }
+	public bool ShowInterstitial(string placement)
+	{
+		if (Host.AdsShow)
+			Host.Interstitials.Add(placement);
+		return Host.AdsShow;
+	}
 
 	public void ShowCustomMoreFun() { Host.MoreFunShown = true; }
 

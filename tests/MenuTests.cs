@@ -41,6 +41,7 @@ public class MenuTests : Play
 		Host.AdsShow = true;
 		MainMenu m = Menu();
 		Assert.False(On(m.Loading));
+		Assert.Empty(Host.Interstitials);
 		Assert.Contains("Scene_1", Host.Events);
 		Assert.True(Host.MoreFunShown);
 		m.Soundoff();
@@ -64,6 +65,7 @@ public class MenuTests : Play
 		Assert.False(Host.MoreFunShown);
 		Assert.Equal("1", Host.Loaded);
 		Assert.True(On(Menu().Loading));
+		Assert.Equal(new[] { "1" }, Host.Interstitials);
 	}
 
 	[Fact]

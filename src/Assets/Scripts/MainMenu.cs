@@ -11,7 +11,7 @@ public class MainMenu : MonoBehaviour
 	void Start () {
 		RALNELOR.Instance.ShowCustomMoreFun ();
 		RALNELOR.Instance.LogEvent ("Scene_1");
-		if (RALNELOR.Instance.ShowInterstitial ("1") && GameManager.Instance.showAd) {
+		if (GameManager.Instance.showAd && RALNELOR.Instance.ShowInterstitial ("1")) {
 			Loading.SetActive (true);
 		}
 		GameManager.Instance.showAd = true;
