@@ -85,7 +85,7 @@ public class DragInjection : MonoBehaviour {
 			iscollide=true;
 			isDrag = true;
 			Pointer.SetActive(false);
-			iTween.RotateTo(gameObject, iTween.Hash("z",(float)124,"time",1,"easetype",iTween.EaseType.linear));
+			iTween.RotateTo(gameObject, iTween.Hash("z",124f,"time",1,"easetype",iTween.EaseType.linear));
 			iTween.MoveTo(gameObject,iTween.Hash("x",Pointer.transform.position.x + 1.21f,"y",Pointer.transform.position.y + 0.8f,"time",1,"easetype",iTween.EaseType.linear,"oncompletetarget",gameObject,"oncomplete","injectPatient"));
 		}
 	}

@@ -27,7 +27,7 @@ public class TubeScript : MonoBehaviour {
 	{
 		if (!IsDone) {
 			TubePointer.SetActive(true);
-			iTween.RotateTo (gameObject, iTween.Hash ("z", (float)-33.27, "time", 0.5f, "easetype", iTween.EaseType.linear));
+			iTween.RotateTo (gameObject, iTween.Hash ("z", -33.27f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 			ScreenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
 			gameObject.GetComponent<ScaleTo>().enabled=false;
 			gameObject.transform.localScale = new Vector3(0.6f,0.6f,0.6f);
@@ -40,7 +40,7 @@ public class TubeScript : MonoBehaviour {
 		if (!IsDone) {
 			TubePointer.SetActive(false);
 			gameObject.GetComponent<ScaleTo> ().enabled = true;
-			iTween.RotateTo (gameObject, iTween.Hash ("z", (float)0, "time", 0.5f, "easetype", iTween.EaseType.linear));
+			iTween.RotateTo (gameObject, iTween.Hash ("z", 0f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 			gameObject.transform.position = new Vector3 (-1.78f, -2.68f, 0f);
 		}
 	}
@@ -73,7 +73,7 @@ public class TubeScript : MonoBehaviour {
 		StarParticles.SetActive (true);
 		Spray.GetComponent<Animator> ().enabled = true;
 		GameManager.Instance.Spray = true;
-		iTween.RotateTo (gameObject, iTween.Hash ("z", (float)0, "time", 0.5f, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo (gameObject, iTween.Hash ("z", 0f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 		gameObject.transform.position = new Vector3 (-2.35f, -2.68f, 0f);
 		iTween.MoveTo (gameObject, iTween.Hash("x",-5f,"time",0.5f,"easetype",iTween.EaseType.linear));
 		iTween.MoveTo (Tray, iTween.Hash("x",-8f,"time",1f,"easetype",iTween.EaseType.linear, "oncomplete", "onDone","oncompletetarget",gameObject));
