@@ -3,15 +3,15 @@ using UnityEngine;
 public class MusicControllar : MonoBehaviour {
 
 	public  static MusicControllar Instance;
-	MusicControllar[] _Instance;
+	MusicControllar[] controllers;
 
 	void Awake()
 	{
-		_Instance = FindObjectsOfType<MusicControllar>();
-		for (int i = 0; i < _Instance.Length; i++) {
-			if(_Instance[i]!=this)
+		controllers = FindObjectsOfType<MusicControllar>();
+		for (int i = 0; i < controllers.Length; i++) {
+			if(controllers[i]!=this)
 			{
-				Destroy(_Instance[i].gameObject);
+				Destroy(controllers[i].gameObject);
 			}
 		}
 		DontDestroyOnLoad(gameObject);

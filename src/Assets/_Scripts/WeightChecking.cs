@@ -46,9 +46,9 @@ public class WeightChecking : MonoBehaviour
 		{
 			return;
 		}
-		Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
-		Vector3 position2 = Camera.main.ScreenToWorldPoint(position) + this.Offset;
-		base.transform.position = position2;
+		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0f);
+		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + this.Offset;
+		base.transform.position = curPosition;
 		if (base.gameObject.GetComponent<BoxCollider>().bounds.Intersects(this.WeightMachine.GetComponent<BoxCollider>().bounds) && this.WeightMachine.GetComponent<BoxCollider>().enabled)
 		{
 			base.gameObject.transform.position = new Vector3(1.42f, -0.54f, 0f);
