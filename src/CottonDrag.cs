@@ -79,6 +79,8 @@ public class CottonDrag : MonoBehaviour
 				DustEffect.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, DustEffect.GetComponent<tk2dSprite> ().color.a - 0.01f);
 				Pbar.transform.GetChild (0).transform.localScale = new Vector3 (1f, Pbar.transform.GetChild (0).transform.localScale.y + 0.01f, 1f);
 				if (Mathf.FloorToInt (Pbar.transform.GetChild (0).transform.localScale.y + 0.01f) == 1) {
+					IsDone = true;
+					isDragging = true;
 					gameObject.transform.position = new Vector3 (0f, -3.45f, 0);
 					iTween.MoveTo (gameObject, iTween.Hash ("x", -5, "time", 0.5f, "easetype", iTween.EaseType.linear,"oncomplete","onDone","oncompletetarget",this.gameObject));
 					Pbar.SetActive (false);

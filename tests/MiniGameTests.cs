@@ -55,6 +55,8 @@ public class MiniGameTests : Play
 		GameObject germ = Germ(0f, 2f), gun = Gun();
 		Drag(gun, 9f, -4f);
 		Assert.Equal(2.61f, gun.transform.position.x);
+		Drag(gun, 2f, -4f);
+		Assert.Equal(2f, gun.transform.position.x, 3);
 		Timer timer = Go("timer").AddComponent<Timer>();
 		timer.timer = Go("text").AddComponent<tk2dTextMesh>();
 		timer.minutes = 0f;

@@ -76,6 +76,14 @@ public abstract class Play
 		Assert.Equal(home, tool.transform.position);
 	}
 
+	/// <summary>Counts the times its object is shown: a particle effect starts again each time.</summary>
+	protected class Shown : MonoBehaviour
+	{
+		internal int times;
+
+		void OnEnable() { times++; }
+	}
+
 	/// <summary>Drags an object to a point and lets go.</summary>
 	protected static void Drag(GameObject o, float x, float y)
 	{

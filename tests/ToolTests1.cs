@@ -36,7 +36,10 @@ public class ToolTests1 : Play
 		Host.Tap(s.gameObject);
 		Host.Run(2.9f);
 		Assert.True(Kid(s.OxiScreen, 2).activeSelf && !s.Baloons.activeSelf);
-		Host.Run(1.5f);
+		Host.Run(1f);
+		Host.Tap(s.gameObject);
+		Assert.False(Kid(s.OxiScreen).activeSelf);
+		Host.Run(0.5f);
 		Assert.True(s.Baloons.activeSelf && Kid(s.HappyFace).activeSelf);
 		Assert.Equal(2.55f, s.NextButton.transform.position.x);
 		Assert.True(s.OxiScreen.destroyed && s.OxiMask.destroyed);

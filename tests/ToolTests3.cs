@@ -63,10 +63,12 @@ public class ToolTests3 : Play
 		b.FaceMask.GetComponent<tk2dSprite>().color.a = 0f;
 		Off(b.Brush, b.Shower);
 		b.ShowerButton.GetComponent<ScaleTo>().enabled = false;
+		Shown star = b.StarParticle.AddComponent<Shown>();
 		Miss(b.gameObject);
 		Assert.Equal(0f, b.FaceMask.GetComponent<tk2dSprite>().color.a);
 		Hold(b.gameObject, 0f, 2f, 2f);
 		Assert.True(b.Shower.activeSelf && b.ShowerButton.GetComponent<ScaleTo>().enabled && b.destroyed);
+		Assert.Equal(2, star.times);
 	}
 
 	[Fact]
@@ -78,10 +80,12 @@ public class ToolTests3 : Play
 		Put(Kids(p.Tray, 5), -5f, -1f);
 		Off(Kid(Kids(p.HairsOnTray, 5), 4), p.PickerAfterPick);
 		Put(p.Scissor, 8f, 0f);
+		Shown star = p.StarParticle.AddComponent<Shown>();
 		Miss(p.gameObject);
 		Assert.True(Kid(p.Hairs, 0).activeSelf);
 		Trips(p.gameObject, 3);
 		Assert.True(Kid(p.HairsOnTray, 4).activeSelf && p.destroyed);
+		Assert.Equal(2, star.times);
 		At(p.Scissor, 0f, 0f);
 	}
 
@@ -94,10 +98,12 @@ public class ToolTests3 : Play
 		Put(Kids(e.Tray, 5), -5f, -1f);
 		Off(Kid(Kids(e.DirtOnTray, 2), 1), e.PinAfterPick, e.PinWithMud);
 		Put(e.Soap, 8f, 0f);
+		Shown star = e.StarParticle.AddComponent<Shown>();
 		Miss(e.gameObject);
 		Assert.True(Kid(e.Dirt, 0).activeSelf);
 		Trips(e.gameObject, 2);
 		Assert.True(Kid(e.DirtOnTray, 1).activeSelf && e.destroyed);
+		Assert.Equal(2, star.times);
 		At(e.Soap, 0f, 0f);
 	}
 
@@ -152,7 +158,8 @@ public class ToolTests3 : Play
 		Host.Frame();
 		Host.Tap(c.gameObject);
 		Assert.True(c.Picker.GetComponent<BoxCollider>().enabled && c.Picker.GetComponent<ScaleTo>().enabled);
-		Assert.True(c.GetComponent<AudioSource>().enabled && !c.gameObject.activeSelf);
+		Assert.True(c.GetComponent<AudioSource>().enabled && c.gameObject.activeSelf);
+		Assert.False(c.GetComponent<MeshRenderer>().enabled || c.GetComponent<BoxCollider>().enabled);
 	}
 
 	[Fact]
@@ -166,6 +173,7 @@ public class ToolTests3 : Play
 		Assert.False(c.Pbar.activeSelf);
 		Hold(c.gameObject, 0f, 2f, 1.8f);
 		Assert.True(c.SuitPanel.activeSelf && c.Baloons.activeSelf && !c.gameObject.activeSelf);
+		Assert.Equal(1f, Kid(c.Pbar).transform.localScale.y, 1);
 	}
 
 	[Fact]

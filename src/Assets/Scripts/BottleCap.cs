@@ -13,6 +13,7 @@ public class BottleCap : MonoBehaviour {
 		Picker.GetComponent<BoxCollider> ().enabled = true;
 		GetComponent<AudioSource> ().enabled = true;
 		Picker.GetComponent<ScaleTo> ().enabled = true;
-		gameObject.SetActive (false);
+		GetComponent<MeshRenderer> ().enabled = false;
+		GetComponent<BoxCollider> ().enabled = false;
 	}
 }

@@ -12,12 +12,16 @@ public class GunFire : MonoBehaviour
         objScript = FindObjectOfType(typeof(MiniGame)) as MiniGame;
     }
 
-    void OnMouseUp()
+    void OnMouseDown()
     {
         screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
-        objScript.firePressed(gameObject.transform.position);
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint
             (new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+    }
+
+    void OnMouseUp()
+    {
+        objScript.firePressed(gameObject.transform.position);
     }
     void OnMouseDrag()
     {

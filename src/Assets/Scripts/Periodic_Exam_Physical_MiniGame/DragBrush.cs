@@ -42,6 +42,8 @@ public class DragBrush : MonoBehaviour
     }
     void OnMouseDrag()
     {
+        if (iscollide)
+            return;
         Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0);
         Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         transform.position = curPosition;

@@ -55,6 +55,8 @@ public class DragEcleaner : MonoBehaviour
     }
     void OnMouseDrag()
     {
+        if (iscollide)
+            return;
         Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0);
         Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         transform.position = curPosition;
@@ -87,7 +89,7 @@ public class DragEcleaner : MonoBehaviour
                 {
 
                     onComplete();
-
+                    return;
                 }
             }
         }

@@ -40,6 +40,7 @@ public class OxiScript : MonoBehaviour
     public void OnMask()
     {
         gameObject.GetComponent<MeshRenderer>().enabled = false;
+        gameObject.GetComponent<BoxCollider>().enabled = false;
         gameObject.transform.GetChild(0).gameObject.SetActive(false);
         OxiScreen.transform.GetChild(2).gameObject.SetActive(true);
         OxiScreen.transform.GetChild(0).gameObject.SetActive(true);

@@ -41,6 +41,8 @@ public class DragPicker : MonoBehaviour
     }
     void OnMouseDrag()
     {
+        if (isCollide)
+            return;
         Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0);
         Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         transform.position = curPosition;
@@ -71,7 +73,7 @@ public class DragPicker : MonoBehaviour
                 if (count==5)
                 {
                     onComplete();
-                 
+                    return;
                 }
 
             }
